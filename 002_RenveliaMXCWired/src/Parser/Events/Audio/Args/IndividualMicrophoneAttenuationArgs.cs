@@ -1,0 +1,16 @@
+namespace Renvelia.MXC.Wired.Parser.Events.Audio.Args
+{
+    /// <summary>
+    /// Per-seat microphone attenuation as reported by the device, keyed by seat number.
+    /// </summary>
+    public class IndividualMicrophoneAttenuationArgs
+    {
+        internal IndividualMicrophoneAttenuationArgs(int seatNo, int attenuation)
+        {
+            SeatNo = seatNo;
+            Attenuation = attenuation;
+        }
+        public int SeatNo { get; }
+        public int Attenuation { get; }
+    }
+}
