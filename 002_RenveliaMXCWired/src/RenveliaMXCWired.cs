@@ -15,7 +15,6 @@ using Renvelia.MXC.Wired.Parser.Events.Voting.Args;
 using Renvelia.MXC.Wired.Parser.Interface;
 using Renvelia.MXC.Wired.Sender.Interface;
 using Renvelia.MXC.Wired.Sender.Models;
-using Renvelia.MXC.Wired.Utils;
 using ralreRo.Helper.Global;
 using SuperSimpleTcp;
 using System.Net.Sockets;

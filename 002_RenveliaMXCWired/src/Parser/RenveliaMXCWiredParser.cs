@@ -124,11 +124,11 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                         // space-separated fields; otherwise an empty RFID is passed.
                         if (received.StringArray.Length == 2)
                         {
-                            Events.Microphone.HandlerMicrophoneOn(this, new MicrophoneOnArgs(micId: Convert.ToInt32(received.StringArray[1]), rfid: string.Empty));
+                            Events.Microphone.HandlerMicrophoneOn(this, new MicrophoneOnArgs(seatNo: Convert.ToInt32(received.StringArray[1]), name: string.Empty));
                         }
                         else
                         {
-                            Events.Microphone.HandlerMicrophoneOn(this, new MicrophoneOnArgs(micId: Convert.ToInt32(received.StringArray[1]), rfid: received.StringArray[2]));
+                            Events.Microphone.HandlerMicrophoneOn(this, new MicrophoneOnArgs(seatNo: Convert.ToInt32(received.StringArray[1]), name: received.StringArray[2]));
                         }
                     }
                     break;
@@ -147,11 +147,11 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                         var match = matchesResult.FirstOrDefault();
                         if (match is null)
                         {
-                            Events.Microphone.HandlerReplyOn(this, new ReplyOnArgs(micId: Convert.ToInt32(received.StringArray[1]), speakerId: Convert.ToInt32(received.StringArray[2]), replyStatus: Convert.ToInt32(received.StringArray[3]), rfid: received.StringArray[4]));
+                            Events.Microphone.HandlerReplyOn(this, new ReplyOnArgs(seatNo: Convert.ToInt32(received.StringArray[1]), replyPosition: Convert.ToInt32(received.StringArray[2]), reply: Convert.ToInt32(received.StringArray[3]), name: received.StringArray[4]));
                         }
                         else
                         {
-                            Events.Microphone.HandlerReplyNfcOn(this, new ReplyNfcOnArgs(micId: Convert.ToInt32(match.Groups[1].Value), name: match.Groups[2].Value, replyStatus: Convert.ToInt32(match.Groups[3].Value)));
+                            Events.Microphone.HandlerReplyNfcOn(this, new ReplyNfcOnArgs(seatNo: Convert.ToInt32(match.Groups[1].Value), user: match.Groups[2].Value, userId: Convert.ToInt32(match.Groups[3].Value)));
                         }
                     }
                     break;
@@ -164,7 +164,7 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                         var match = matchesResult.FirstOrDefault();
                         if (match is null)
                         {
-                            Events.Microphone.HandlerRequestOn(this, new RequestOnArgs(micId: Convert.ToInt32(received.StringArray[1]), speakerId: Convert.ToInt32(received.StringArray[2]), rfid: received.StringArray[3]));
+                            Events.Microphone.HandlerRequestOn(this, new RequestOnArgs(seatNo: Convert.ToInt32(received.StringArray[1]), requestPosition: Convert.ToInt32(received.StringArray[2]), name: received.StringArray[3]));
                         }
                         else
                         {
@@ -173,42 +173,42 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                             // request.
                             if (match.Groups[3].Value.Equals("seat", StringComparison.OrdinalIgnoreCase))
                             {
-                                Events.Microphone.HandlerRequestOn(this, new RequestOnArgs(micId: Convert.ToInt32(received.StringArray[1]), speakerId: Convert.ToInt32(received.StringArray[2]), rfid: received.StringArray[3]));
+                                Events.Microphone.HandlerRequestOn(this, new RequestOnArgs(seatNo: Convert.ToInt32(received.StringArray[1]), requestPosition: Convert.ToInt32(received.StringArray[2]), name: received.StringArray[3]));
                             }
                             else
                             {
-                                Events.Microphone.HandlerRequestNfcOn(this, new RequestNfcOnArgs(micId: Convert.ToInt32(match.Groups[1].Value), name: match.Groups[3].Value, rfid: Convert.ToInt32(match.Groups[4].Value)));
+                                Events.Microphone.HandlerRequestNfcOn(this, new RequestNfcOnArgs(seatNo: Convert.ToInt32(match.Groups[1].Value), user: match.Groups[3].Value, userId: Convert.ToInt32(match.Groups[4].Value)));
                             }
                         }
                     }
                     break;
 
                 case MessageType.mic_request_off:
-                    Events.Microphone.HandlerRequestOff(this, new RequestOffArgs(micId: Convert.ToInt32(received.StringArray[1])));
+                    Events.Microphone.HandlerRequestOff(this, new RequestOffArgs(seatNo: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.max_total_speakers:
-                    Events.Microphone.HandlerMaxTotalSpeakers(this, new MaxTotalSpeakersArgs(mictotalspeakers: Convert.ToInt32(received.StringArray[1])));
+                    Events.Microphone.HandlerMaxTotalSpeakers(this, new MaxTotalSpeakersArgs(maxTotalSpeakers: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.max_speakers:
-                    Events.Microphone.HandlerMaxDelegateSpeakers(this, new MaxDelegateSpeakersArgs(micspeakersdelegate: Convert.ToInt32(received.StringArray[1])));
+                    Events.Microphone.HandlerMaxDelegateSpeakers(this, new MaxDelegateSpeakersArgs(maxSpeakers: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.max_replies:
-                    Events.Microphone.HandlerMaxReplies(this, new MaxRepliesArgs(micreplies: Convert.ToInt32(received.StringArray[1])));
+                    Events.Microphone.HandlerMaxReplies(this, new MaxRepliesArgs(maxReplies: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.max_requests:
-                    Events.Microphone.HandlerMaxRequest(this, new MaxRequestArgs(micrequests: Convert.ToInt32(received.StringArray[1])));
+                    Events.Microphone.HandlerMaxRequest(this, new MaxRequestArgs(maxRequest: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.mic_mode:
-                    Events.Microphone.HandlerSpeakMode(this, new SpeakModeArgs(mictalkmode: received.StringArray[1]));
+                    Events.Microphone.HandlerSpeakMode(this, new SpeakModeArgs(internalMode: received.StringArray[1]));
                     break;
 
                 case MessageType.mic_interrupt:
-                    Events.Microphone.HandlerSpeakInterruptAbility(this, new SpeakInterruptAbilityArgs(micinterrupt: received.StringArray[1]));
+                    Events.Microphone.HandlerSpeakInterruptAbility(this, new SpeakInterruptAbilityArgs(internalAbility: received.StringArray[1]));
                     break;
 
                 case MessageType.mic_priority:
@@ -216,18 +216,18 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                     break;
 
                 case MessageType.speak_button_lock:
-                    Events.Microphone.HandlerSpeakButtonLock(this, new SpeakButtonLockArgs(micbuttonlock: received.StringArray[1]));
+                    Events.Microphone.HandlerSpeakButtonLock(this, new SpeakButtonLockArgs(internalMode: received.StringArray[1]));
                     break;
 
                 case MessageType.allow_mic_off:
-                    Events.Microphone.HandlerAllowMicrophoneOffMode(this, new AllowMicrophoneOffModeArgs(micalwaysoffmode: received.StringArray[1]));
+                    Events.Microphone.HandlerAllowMicrophoneOffMode(this, new AllowMicrophoneOffModeArgs(internalMode: received.StringArray[1]));
                     break;
 
                 case MessageType.seat_state:
                     {
                         // A seat_state message always raises SeatState first, then additionally a
                         // login or logout event, so subscribers see both.
-                        Events.Microphone.HandlerSeatState(this, new SeatStateArgs(micId: Convert.ToInt32(received.StringArray[1]), changeType: received.StringArray[2], changeMode: received.StringArray[3]));
+                        Events.Microphone.HandlerSeatState(this, new SeatStateArgs(seatNo: Convert.ToInt32(received.StringArray[1]), internalState: received.StringArray[2], name: received.StringArray[3]));
 
                         // "<id> active <name> <number>" signals a login; any other form, or the
                         // name "seat", is treated as a logout of that microphone.
@@ -235,24 +235,24 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                         var match = matchesResult.FirstOrDefault();
                         if (match is null)
                         {
-                            Events.Microphone.HandlerMicrophoneLogout(this, new MicrophoneLogoutArgs(micId: Convert.ToInt32(received.StringArray[1])));
+                            Events.Microphone.HandlerMicrophoneLogout(this, new MicrophoneLogoutArgs(seatNo: Convert.ToInt32(received.StringArray[1])));
                         }
                         else
                         {
                             if (match.Groups[2].Value.Equals("seat", StringComparison.OrdinalIgnoreCase))
                             {
-                                Events.Microphone.HandlerMicrophoneLogout(this, new MicrophoneLogoutArgs(micId: Convert.ToInt32(match.Groups[1].Value)));
+                                Events.Microphone.HandlerMicrophoneLogout(this, new MicrophoneLogoutArgs(seatNo: Convert.ToInt32(match.Groups[1].Value)));
                             }
                             else
                             {
-                                Events.Microphone.HandlerMicrophoneLogin(this, new MicrophoneLoginArgs(micId: Convert.ToInt32(match.Groups[1].Value), name: match.Groups[2].Value, rfid: Convert.ToInt32(match.Groups[3].Value)));
+                                Events.Microphone.HandlerMicrophoneLogin(this, new MicrophoneLoginArgs(seatNo: Convert.ToInt32(match.Groups[1].Value), user: match.Groups[2].Value, userId: Convert.ToInt32(match.Groups[3].Value)));
                             }
                         }
                     }
                     break;
 
                 case MessageType.voting_started:
-                    Events.Voting.HandlerVotingStarted(this, new VotingStartedArgs(voteid: Convert.ToInt32(received.StringArray[1])));
+                    Events.Voting.HandlerVotingStarted(this, new VotingStartedArgs(internalVotingConfiguration: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.voting_stopped:
@@ -264,7 +264,7 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                     break;
 
                 case MessageType.interim_voting_result:
-                    Events.Voting.HandlerInterimVotingResults(this, new InterimVotingResultsArgs(votesyes: Convert.ToInt32(received.StringArray[1]), votesno: Convert.ToInt32(received.StringArray[2]), votetotal: received.StringArray[3]));
+                    Events.Voting.HandlerInterimVotingResults(this, new InterimVotingResultsArgs(resultId: Convert.ToInt32(received.StringArray[1]), interimResult: Convert.ToInt32(received.StringArray[2]), resultText: received.StringArray[3]));
                     break;
 
                 case MessageType.individual_vote:
@@ -275,17 +275,17 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                         var match = matchesResult.FirstOrDefault();
                         if (match is not null)
                         {
-                            Events.Voting.HandlerVotingNfcIndividualResult(this, new VotingNfcIndividualResultArgs(voteid: Convert.ToInt32(match.Groups[1].Value), name: match.Groups[2].Value, rfid: Convert.ToInt32(match.Groups[3].Value), micwaitingtime: Convert.ToInt32(match.Groups[4].Value)));
+                            Events.Voting.HandlerVotingNfcIndividualResult(this, new VotingNfcIndividualResultArgs(seatNo: Convert.ToInt32(match.Groups[1].Value), user: match.Groups[2].Value, userId: Convert.ToInt32(match.Groups[3].Value), answer: Convert.ToInt32(match.Groups[4].Value)));
                         }
                         else
                         {
-                            Events.Voting.HandlerInterimIndividualVotingResults(this, new InterimIndividualVotingResultsArgs(voteid: Convert.ToInt32(received.StringArray[1]), vote: Convert.ToInt32(received.StringArray[4])));
+                            Events.Voting.HandlerInterimIndividualVotingResults(this, new InterimIndividualVotingResultsArgs(seatNo: Convert.ToInt32(received.StringArray[1]), answer: Convert.ToInt32(received.StringArray[4])));
                         }
                     }
                     break;
 
                 case MessageType.final_voting_result:
-                    Events.Voting.HandlerFinalVotingResults(this, new FinalVotingResultsArgs(votesyes: Convert.ToInt32(received.StringArray[1]), votesno: Convert.ToInt32(received.StringArray[2]), votetotal: received.StringArray[3]));
+                    Events.Voting.HandlerFinalVotingResults(this, new FinalVotingResultsArgs(resultId: Convert.ToInt32(received.StringArray[1]), finalResult: Convert.ToInt32(received.StringArray[2]), resultText: received.StringArray[3]));
                     break;
 
                 case MessageType.attendance_check_started:
@@ -297,15 +297,15 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                     break;
 
                 case MessageType.interim_attendance_check_result:
-                    Events.Voting.HandlerAttedanceCheckResult(this, new AttedanceCheckResultArgs(attendancetotal: received.StringArray[1]));
+                    Events.Voting.HandlerAttedanceCheckResult(this, new AttedanceCheckResultArgs(result: received.StringArray[1]));
                     break;
 
                 case MessageType.final_attendance_check_result:
-                    Events.Voting.HandlerFinalAttendaceResult(this, new FinalAttendaceResultArgs(attendancetotal: received.StringArray[1]));
+                    Events.Voting.HandlerFinalAttendaceResult(this, new FinalAttendaceResultArgs(result: received.StringArray[1]));
                     break;
 
                 case MessageType.voting_configuration:
-                    Events.Voting.HandlerVotingConfiguration(this, new VotingConfigurationArgs(voteid: Convert.ToInt32(received.StringArray[1]), votemode: received.StringArray[2]));
+                    Events.Voting.HandlerVotingConfiguration(this, new VotingConfigurationArgs(internalVotingConfiguration: Convert.ToInt32(received.StringArray[1]), name: received.StringArray[2]));
                     break;
 
                 case MessageType.voting_status_done:
@@ -314,11 +314,11 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
 
 
                 case MessageType.meeting:
-                    Events.Meeting.HandlerCurrentMeeting(this, new MeetingArgs(meetid: Convert.ToInt32(received.StringArray[1]), meetname: received.StringArray[2]));
+                    Events.Meeting.HandlerCurrentMeeting(this, new MeetingArgs(meetingId: Convert.ToInt32(received.StringArray[1]), meetingTitle: received.StringArray[2]));
                     break;
 
                 case MessageType.meeting_started:
-                    Events.Meeting.HandlerMeetingStarted(this, new MeetingStartedArgs(meetid: Convert.ToInt32(received.StringArray[1])));
+                    Events.Meeting.HandlerMeetingStarted(this, new MeetingStartedArgs(meetingId: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.meeting_stopped:
@@ -330,11 +330,11 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                     break;
 
                 case MessageType.sign_mode:
-                    Events.Namesign.HandlerSignMode(this, new SignModeArgs(signmode: received.StringArray[1]));
+                    Events.Namesign.HandlerSignMode(this, new SignModeArgs(internalMode: received.StringArray[1]));
                     break;
 
                 case MessageType.sign_font_size_change:
-                    Events.Namesign.HandlerSignFontSizeChanged(this, new SignFontSizeChangedArgs(signfontsize: Convert.ToInt32(received.StringArray[1])));
+                    Events.Namesign.HandlerSignFontSizeChanged(this, new SignFontSizeChangedArgs(ptSize: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.sign_seat:
@@ -385,41 +385,41 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                     break;
 
                 case MessageType.loudspeaker_volume:
-                    Events.Audio.HandlerLoudSpeakerVolume(this, new LoudSpeakerVolumeArgs(speakervolume: Convert.ToInt32(received.StringArray[1])));
+                    Events.Audio.HandlerLoudSpeakerVolume(this, new LoudSpeakerVolumeArgs(volume: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.line_input_level_1:
-                    Events.Audio.HandlerLineInputLevel(this, new LineInputLevelArgs(lineinput: LineInput.Input1, inputlevel: Convert.ToInt32(received.StringArray[1])));
+                    Events.Audio.HandlerLineInputLevel(this, new LineInputLevelArgs(line: LineInput.Input1, level: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.line_input_level_2:
-                    Events.Audio.HandlerLineInputLevel(this, new LineInputLevelArgs(lineinput: LineInput.Input2, inputlevel: Convert.ToInt32(received.StringArray[1])));
+                    Events.Audio.HandlerLineInputLevel(this, new LineInputLevelArgs(line: LineInput.Input2, level: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.line_input_gain_1:
-                    Events.Audio.HandlerLineInputGain(this, new LineInputGainArgs(lineinput: LineInput.Input1, inputgain: Convert.ToInt32(received.StringArray[1])));
+                    Events.Audio.HandlerLineInputGain(this, new LineInputGainArgs(line: LineInput.Input1, gain: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.line_input_gain_2:
-                    Events.Audio.HandlerLineInputGain(this, new LineInputGainArgs(lineinput: LineInput.Input2, inputgain: Convert.ToInt32(received.StringArray[1])));
+                    Events.Audio.HandlerLineInputGain(this, new LineInputGainArgs(line: LineInput.Input2, gain: Convert.ToInt32(received.StringArray[1])));
                     break;
 
                 case MessageType.line_output_volume:
                     // The cast does not check the number, so an out-of-range value yields an
                     // undefined LineOutput enum value instead of throwing.
-                    Events.Audio.HandlerLineOutputVolume(this, new LineOutputVolumeArgs(lineoutput: (LineOutput)Convert.ToInt32(received.StringArray[1]), outputlevel: Convert.ToInt32(received.StringArray[2])));
+                    Events.Audio.HandlerLineOutputVolume(this, new LineOutputVolumeArgs(line: (LineOutput)Convert.ToInt32(received.StringArray[1]), level: Convert.ToInt32(received.StringArray[2])));
                     break;
 
                 case MessageType.mic_speaker_attenuation:
-                    Events.Audio.HandlerIndividualSpeakerAttenuation(this, new IndividualSpeakerAttenuationArgs(micId: Convert.ToInt32(received.StringArray[1]), individualspeakerlevel: Convert.ToInt32(received.StringArray[2])));
+                    Events.Audio.HandlerIndividualSpeakerAttenuation(this, new IndividualSpeakerAttenuationArgs(seatNo: Convert.ToInt32(received.StringArray[1]), attenuation: Convert.ToInt32(received.StringArray[2])));
                     break;
 
                 case MessageType.mic_attenuation:
-                    Events.Audio.HandlerIndividualMicrophoneAttenuation(this, new IndividualMicrophoneAttenuationArgs(micId: Convert.ToInt32(received.StringArray[1]), individualmicrophonelevel: Convert.ToInt32(received.StringArray[2])));
+                    Events.Audio.HandlerIndividualMicrophoneAttenuation(this, new IndividualMicrophoneAttenuationArgs(seatNo: Convert.ToInt32(received.StringArray[1]), attenuation: Convert.ToInt32(received.StringArray[2])));
                     break;
 
                 case MessageType.mic_level:
-                    Events.Audio.HandlerIndividualMicrophoneLevel(this, new IndividualMicrophoneLevelArgs(micId: Convert.ToInt32(received.StringArray[1]), individualmicrophonelevel: Convert.ToInt32(received.StringArray[2]), individualspeakerlevel: Convert.ToInt32(received.StringArray[3]), leveldetectormode: Convert.ToInt32(received.StringArray[4])));
+                    Events.Audio.HandlerIndividualMicrophoneLevel(this, new IndividualMicrophoneLevelArgs(seatNo: Convert.ToInt32(received.StringArray[1]), level: Convert.ToInt32(received.StringArray[2]), supportedRangeLow: Convert.ToInt32(received.StringArray[3]), supportedRangeHigh: Convert.ToInt32(received.StringArray[4])));
                     break;
 
                 case MessageType.audio_status_done:
@@ -429,14 +429,14 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                 case MessageType.mic_speech_time_alarm:
                     // The cast does not check the number, so an out-of-range value yields an
                     // undefined SpeechAlarmStatus enum value instead of throwing.
-                    Events.Speech.HandlerSpeechTimeAlarm(this, new SpeechTimeAlarmArgs(micid: Convert.ToInt32(received.StringArray[1]), alarmstatus: (SpeechAlarmStatus)Convert.ToInt32(received.StringArray[2])));
+                    Events.Speech.HandlerSpeechTimeAlarm(this, new SpeechTimeAlarmArgs(seatNo: Convert.ToInt32(received.StringArray[1]), alarmStatus: (SpeechAlarmStatus)Convert.ToInt32(received.StringArray[2])));
                     break;
 
                 case MessageType.command_error:
                     // The reason is everything after the first space. When there is no space,
                     // IndexOf returns -1, so the whole message becomes the reason.
                     var errorReason = received.Message[(received.Message.IndexOf(" ") + 1)..];
-                    Events.Error.HandlerCommandError(this, new CommandErrorArgs(errorreason: errorReason));
+                    Events.Error.HandlerCommandError(this, new CommandErrorArgs(error: errorReason));
                     break;
 
                 default:
