@@ -7,6 +7,7 @@ using Renvelia.MXC.Wired.Interface.Moduls;
 using Renvelia.MXC.Wired.Models.Debugs;
 using Renvelia.MXC.Wired.Models.Device;
 using Renvelia.MXC.Wired.Parser.Events.Audio.Args;
+using Renvelia.MXC.Wired.Parser.Events.Error.Args;
 using Renvelia.MXC.Wired.Parser.Events.Meeting.Args;
 using Renvelia.MXC.Wired.Parser.Events.Microphone.Args;
 using Renvelia.MXC.Wired.Parser.Events.Namesign.Args;
@@ -113,6 +114,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
         _parser.Events.Microphone.RequestNfcOn += Microphone_RequestNfcOn;
         _parser.Events.Microphone.RequestOff += Microphone_RequestOff;
         _parser.Events.Microphone.ReplyNfcOn += Microphone_ReplyNfcOn;
+        _parser.Events.Microphone.SpeakMode += Microphone_SpeakMode;
 
         _parser.Events.Voting.VotingStarted += Voting_VotingStarted;
         _parser.Events.Voting.VotingStopped += Voting_VotingStopped;
@@ -127,6 +129,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
         _parser.Events.Voting.VotingConfiguration += Voting_VotingConfiguration;
         _parser.Events.Voting.VotingStatusDone += Voting_VotingStatusDone;
         _parser.Events.Voting.VotingNfcIndividualResult += Voting_VotingNfcIndividualResult;
+        _parser.Events.Voting.FinalVotingResults += Voting_FinalVotingResults;
 
         _parser.Events.Meeting.CurrentMeeting += Meeting_CurrentMeeting;
         _parser.Events.Meeting.MeetingStarted += Meeting_MeetingStarted;
@@ -149,6 +152,8 @@ class RenveliaMXCWired : IRenveliaMXCWired,
         _parser.Events.Audio.AudioStatusDone += Audio_AudioStatusDone;
 
         _parser.Events.Speech.SpeechTimeAlarm += Speech_SpeechTimeAlarm;
+
+        _parser.Events.Error.CommandError += Error_CommandError;
 
         // The timer starts disabled. It is switched on only by a successful connection in debug
         // mode.
@@ -453,6 +458,11 @@ class RenveliaMXCWired : IRenveliaMXCWired,
         // Reads the backing field directly. This is equivalent to Events, since the getter returns
         // the same field.
         _events.Modules.Microphone.HandlerReplyNfcOn(this, e);
+    }
+
+    private void Microphone_SpeakMode(object sender, SpeakModeArgs e)
+    {
+        Events.Modules.Microphone.HandlerSpeakMode(this, e);
     }
 
     private void Microphone_RequestOff(object sender, RequestOffArgs e)
@@ -798,6 +808,11 @@ class RenveliaMXCWired : IRenveliaMXCWired,
         this.Events.Modules.Speech.HandlerSpeechTimeAlarm(this, e);
     }
 
+    private void Error_CommandError(object sender, CommandErrorArgs e)
+    {
+        Events.Modules.Error.HandlerCommandError(this, e);
+    }
+
     /// <summary>
     /// The alarm status and seat number go to the speech sender without validation.
     /// </summary>
@@ -811,6 +826,11 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     private void Voting_VotingNfcIndividualResult(object sender, Parser.Events.Voting.Args.VotingNfcIndividualResultArgs e)
     {
         Events.Modules.Voting.HandlerVotingNfcIndividualResult(this, e);
+    }
+
+    private void Voting_FinalVotingResults(object sender, FinalVotingResultsArgs e)
+    {
+        Events.Modules.Voting.HandlerFinalVotingResults(this, e);
     }
 
     private void Voting_VotingStatusDone(object sender, VotingStatusDoneArgs e)

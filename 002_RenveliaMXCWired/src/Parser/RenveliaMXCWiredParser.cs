@@ -296,6 +296,10 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                     Events.Voting.HandlerAttendanceCheckStoped(this, new AttendanceCheckStopedArgs());
                     break;
 
+                case MessageType.attendance_check_cancelled:
+                    Events.Voting.HandlerAttendanceCheckCanceled(this, new AttendanceCheckCanceledArgs());
+                    break;
+
                 case MessageType.interim_attendance_check_result:
                     Events.Voting.HandlerAttedanceCheckResult(this, new AttedanceCheckResultArgs(result: received.StringArray[1]));
                     break;

@@ -149,15 +149,15 @@ internal class RenveliaMXCWiredNamesignSender : IRenveliaMXCWiredNamesignSender
     }
 
     /// <summary>
-    /// Unlike SignSeat, the text lines are appended after PrepareCommand has run, so they are added
-    /// to the already prepared command. An empty or null line is skipped. If only SecondLine is
-    /// given, it appears in the first text position.
+    /// As in SignSeat, the text lines are appended before PrepareCommand runs, so the line end
+    /// comes after them. An empty or null line is skipped. If only SecondLine is given, it appears
+    /// in the first text position.
     /// </summary>
     public byte[] SignText(string SignSerialNumber, string FirstLine = "", string SecondLine = "")
     {
         try
         {
-            var command = _commonSender.PrepareCommand("sign_text " + SignSerialNumber);
+            var command = "sign_text " + SignSerialNumber;
             if(!string.IsNullOrEmpty(FirstLine))
             {
                 // Each line is wrapped in double quotes with a space on each side. A quote inside
@@ -169,6 +169,7 @@ internal class RenveliaMXCWiredNamesignSender : IRenveliaMXCWiredNamesignSender
             {
                 command += " \"" + SecondLine + "\" ";
             }
+            command = _commonSender.PrepareCommand(command);
             var bytes = _commonSender.GetCommandBytes(command);
 
             if (_settings.Debug)
