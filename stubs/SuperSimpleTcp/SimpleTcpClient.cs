@@ -172,20 +172,28 @@ public class SimpleTcpClient
 
     private void Read(TcpClient tcp, CancellationToken stop)
     {
+        var socket = tcp.Client;
         var buffer = new byte[Settings.StreamBufferSize];
         try
         {
             while (!stop.IsCancellationRequested)
             {
-                if (!tcp.Client.Poll(Settings.ReadTimeoutMs * 1000, SelectMode.SelectRead))
+                if (!socket.Poll(Settings.ReadTimeoutMs * 1000, SelectMode.SelectRead))
                     continue;
 
-                var count = tcp.Client.Receive(buffer);
+                var count = socket.Receive(buffer);
                 if (count == 0)
                     break;
 
                 Statistics.AddReceived(count);
-                Events.HandleDataReceived(this, new DataReceivedEventArgs(buffer[..count]));
+                try
+                {
+                    Events.HandleDataReceived(this, new DataReceivedEventArgs(buffer[..count]));
+                }
+                catch (Exception)
+                {
+                    // A subscriber's fault must neither end the connection nor the process.
+                }
             }
         }
         catch (Exception ex) when (ex is SocketException or ObjectDisposedException)
