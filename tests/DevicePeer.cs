@@ -39,9 +39,10 @@ internal sealed class DevicePeer : IDisposable
     /// <summary>
     /// Builds the driver, connects it to this peer and accepts the connection.
     /// </summary>
-    public IRenveliaMXCWired Connect(bool debug = false)
+    public IRenveliaMXCWired Connect(bool debug = false) => Accept(Driver(Port, debug));
+
+    public IRenveliaMXCWired Accept(IRenveliaMXCWired driver)
     {
-        var driver = Driver(Port, debug);
         driver.Connect();
         _device = _listener.AcceptTcpClient();
         _stream = _device.GetStream();
