@@ -108,12 +108,13 @@ public sealed class SessionServer : IDisposable
                     return "error";
                 foreach (var old in _discussion.Where(d => d!["id"]!.ToJsonString() == uid).ToList())
                     _discussion.Remove(old);
+                var names = name!.Split(' ', 2);
                 if (form["typ"] != "1")
                     _discussion.Add(new JsonObject
                     {
                         ["id"] = user["uid"]!.DeepClone(),
-                        ["Imie"] = name!.Split(' ', 2)[0],
-                        ["nazwisko"] = name.Split(' ', 2).ElementAtOrDefault(1),
+                        ["Imie"] = names[0],
+                        ["nazwisko"] = names.ElementAtOrDefault(1),
                         ["typ"] = int.Parse(form["typ"]!),
                         ["aktywny"] = false,
                         ["mikrofon"] = Array("list").FirstOrDefault(a => a!["uid"]!.ToJsonString() == uid)?["micid"]!.DeepClone(),
