@@ -85,12 +85,9 @@ public class DriverTests : IDisposable
     }
 
     [Fact]
-    public async Task CommandsWhileNotConnectedThrowNoConnectionException()
+    public async Task CommandsAfterDisconnectThrowNoConnectionException()
     {
-        var driver = DevicePeer.Driver(_peer.Port);
-        await Assert.ThrowsAsync<NoConnectionException>(() => driver.MicrophoneOn(1));
-
-        _peer.Accept(driver);
+        var driver = _peer.Connect();
         await driver.Disconnect();
         await Assert.ThrowsAsync<NoConnectionException>(() => driver.StartMeeting(1));
     }

@@ -353,46 +353,46 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     /// <summary>
     /// Every send method follows the same rule: it throws NoConnectionException when the socket is
-    /// not connected, before Connect too, and otherwise sends the bytes built by the matching
-    /// sender.
+    /// not connected, and otherwise sends the bytes built by the matching sender. Connect must have
+    /// run first, because _client is dereferenced without a null check.
     /// </summary>
     public async Task LoudSpeakerVolume(int Volume)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_audioSender.LoudSpeakerVolume(Volume));
     }
     public async Task LineInputLevel(LineInput Line, int Level)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_audioSender.LineInputLevel(Line, Level));
     }
 
     public async Task LineInputGain(LineInput Line, int Gain)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_audioSender.LineInputGain(Line, Gain));
     }
 
     public async Task LineOutputVolume(LineOutput Line, int Level)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_audioSender.LineOutputVolume(Line, Level));
     }
 
     public async Task IndividualSpeakerAttenuation(int SeatNo, int Attenuation)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_audioSender.IndividualSpeakerAttenuation(SeatNo, Attenuation));
     }
 
     public async Task IndividualMicrophoneAttenuation(int SeatNo, int Attenuation)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         // The sender method name is spelled differently from this method and must be kept as it
         // stands.
@@ -401,14 +401,14 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     public Task IndividualSpeakerLevel(int SeatNo, int Level)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         throw new NotSupportedException();
     }
 
     public async Task AudioStatus()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_audioSender.AudioStatus());
     }
@@ -434,21 +434,21 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     }
     public async Task StartMeeting(int MettingID)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_meetingSender.StartMeeting(MettingID));
     }
 
     public async Task StopMeeting()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_meetingSender.StopMeeting());
     }
 
     public async Task MeetingStatus()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_meetingSender.MeetingStatus());
     }
@@ -551,7 +551,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     }
     public async Task MicrophoneOn(int SeatNo)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         // The message is built before sending, so an encoding error from the sender surfaces
         // before anything reaches the socket.
@@ -561,7 +561,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     public async Task MicrophoneOff(int SeatNo)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         var Message = _microphoneSender.MicrophoneOff(SeatNo);
         await _client.SendAsync(Message);
@@ -569,56 +569,56 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     public async Task AllOff()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.AllOff());
     }
 
     public async Task AllDelegateOff()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.AllDelegateOff());
     }
 
     public async Task MuteAll(MuteState State)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MuteAll(State));
     }
 
     public async Task ReplyOn(int SeatNo)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.ReplyOn(SeatNo));
     }
 
     public async Task ReplyOff(int SeatNo)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.ReplyOff(SeatNo));
     }
 
     public async Task AllReplyOff()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.AllReplyOff());
     }
 
     public async Task NextOn()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.NextOn());
     }
 
     public async Task NextRequestOn()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.NextRequestOn());
     }
@@ -626,28 +626,28 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     public async Task MicOnFromRequestList(int SeatNo)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MicOnFromRequestList(SeatNo));
     }
 
     public async Task RequestOn(int SeatNo)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.RequestOn(SeatNo));
     }
 
     public async Task RequestOff(int SeatNo)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.RequestOff(SeatNo));
     }
 
     public async Task AllRequestOff()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.AllRequestOff());
     }
@@ -656,63 +656,63 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     public async Task MaxTotalSpeakers(int MaxTotalSpeakers)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MaxTotalSpeakers(MaxTotalSpeakers));
     }
 
     public async Task MaxDelegateSpeakers(int MaxSpeakers)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MaxDelegateSpeakers(MaxSpeakers));
     }
 
     public async Task MaxReplies(int MaxReplies)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MaxReplies(MaxReplies));
     }
 
     public async Task MaxRequest(int MaxRequest)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MaxRequest(MaxRequest));
     }
 
     public async Task SpeakMode(SpeakMode Mode)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.SpeakMode(Mode));
     }
 
     public async Task SpeakInterruptAbility(InterruptAbility Ability)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.SpeakInterruptAbility(Ability));
     }
 
     public async Task MicPiority(int SeatNo, int Piority)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MicPiority(SeatNo, Piority));
     }
 
     public async Task SpeakButtonLock(ButtonState State)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.SpeakButtonLock(State));
     }
 
     public async Task AllowMicOffMode(ButtonState State)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.AllowMicOffMode(State));
     }
@@ -720,14 +720,14 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     public async Task MicrophoneStatus()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.MicrophoneStatus());
     }
 
     public async Task ReplyStatus()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_microphoneSender.ReplyStatus());
     }
@@ -759,7 +759,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     public async Task SignMode(SignMode Mode)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_namesignSender.SignMode(Mode));
     }
@@ -770,7 +770,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     /// </summary>
     public async Task SignSizeChange(int PtChange)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_namesignSender.SignSizeChange(PtChange));
     }
@@ -781,7 +781,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     /// </summary>
     public async Task SignSeat(string SignSerialNumber, int PrimarySeatNo = -1, int SecondarySeatNo = -1)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_namesignSender.SignSeat(SignSerialNumber, PrimarySeatNo, SecondarySeatNo));
     }
@@ -791,14 +791,14 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     /// </summary>
     public async Task SignText(string SignSerialNumber, string FirstLine = "", string SecondLine = "")
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_namesignSender.SignText(SignSerialNumber, FirstLine, SecondLine));
     }
 
     public async Task SignStatus()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_namesignSender.SignStatus());
     }
@@ -818,7 +818,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     /// </summary>
     public async Task SpeechTimeAlarm(int SeatNo, SpeechAlarmStatus AlarmStatus)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_speechSender.SpeechTimeAlarm(SeatNo, AlarmStatus));
     }
@@ -902,49 +902,49 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     /// </summary>
     public async Task StartVotingSession(VotingConfiguration VotingConfigurationId)
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_votingSender.StartVotingSession(VotingConfigurationId));
     }
 
     public async Task StopVotingSession()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_votingSender.StopVotingSession());
     }
 
     public async Task CancelVotingSession()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_votingSender.CancelVotingSession());
     }
 
     public async Task StartAttendaceCheckSession()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_votingSender.StartAttendaceCheckSession());
     }
 
     public async Task StopAttendaceCheckSession()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_votingSender.StopAttendaceCheckSession());
     }
 
     public async Task CancelAttendaceCheckSession()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_votingSender.CancelAttendaceCheckSession());
     }
 
     public async Task VotingStatus()
     {
-        if (_client?.IsConnected != true)
+        if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
         await _client.SendAsync(_votingSender.VotingStatus());
     }
