@@ -137,11 +137,15 @@ public class ClientTests : IDisposable
     [Fact]
     public async Task CheckDisscusReachesTheService()
     {
-        _client.CheckDisscus();
+        _ = _client.CheckDisscus();
 
         for (var waited = 0; _server.DiscussionChecks == 0 && waited < 5000; waited += 50)
             await Task.Delay(50);
         Assert.Equal(1, _server.DiscussionChecks);
+
+        // Once the service is gone, the failure is carried by the task, not thrown on the pool.
+        _server.Dispose();
+        await Assert.ThrowsAsync<HttpRequestException>(() => _client.CheckDisscus());
     }
 
     [Fact]

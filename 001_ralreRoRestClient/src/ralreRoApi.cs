@@ -188,7 +188,8 @@ namespace ralreRo.Rest.Client
 
                 // Here the HTTP status is not checked. Only a body starting with "error" is
                 // rejected, and any other non-numeric body fails in Convert.
-                var kid = await httpclient.PostAsync(ralreRoApiEndpoint.GetRid, payload).Result.Content.ReadAsStringAsync();
+                using var response = await httpclient.PostAsync(ralreRoApiEndpoint.GetRid, payload);
+                var kid = await response.Content.ReadAsStringAsync();
 
                 if (kid.StartsWith("error", StringComparison.OrdinalIgnoreCase))
                 {
@@ -394,10 +395,10 @@ namespace ralreRo.Rest.Client
         }
 
         /// <summary>
-        /// async void: the caller cannot await this call, and the exception rethrown in the catch
-        /// does not reach the caller.
+        /// The caller may leave the returned task unawaited; the exception rethrown in the catch
+        /// then stays in that task.
         /// </summary>
-        public async void CheckDisscus()
+        public async Task CheckDisscus()
         {
             try
             {
@@ -412,7 +413,8 @@ namespace ralreRo.Rest.Client
                 });
 
                 // The response body is read and then discarded.
-                await httpclient.PostAsync(ralreRoApiEndpoint.CheckDiscussion, payload).Result.Content.ReadAsStringAsync();
+                using var response = await httpclient.PostAsync(ralreRoApiEndpoint.CheckDiscussion, payload);
+                await response.Content.ReadAsStringAsync();
             }
             catch (Exception ex)
             {

@@ -26,9 +26,10 @@ namespace ralreRo.Rest.Client.Interface
         Task<bool> SetDisscus(int uid, DiscussionStatus status);
         Task<IEnumerable<DiscustionItem>> GetDisscus();
         /// <summary>
-        /// Fire-and-forget: its errors are logged but cannot be observed by the caller.
+        /// Fire-and-forget: its errors are logged, and the returned task carries them to a caller
+        /// that awaits it.
         /// </summary>
-        void CheckDisscus();
+        Task CheckDisscus();
         Task<bool> SetMicOn(int uid);
         Task<bool> ResetDisscusStatus();
     }
