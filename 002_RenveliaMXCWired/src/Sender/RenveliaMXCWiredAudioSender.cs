@@ -306,7 +306,7 @@ namespace Renvelia.MXC.Wired.Sender
         }
 
         /// <summary>
-        /// Level is accepted in -6..0. For example, (4, -3) gives "mic_attenuation 4 -3".
+        /// Level is accepted in -6..0. For example, (4, -3) gives "mic_level 4 -3".
         /// </summary>
         public byte[] IndividualMicrophoneLevel(int SeatNo, int Level)
         {
@@ -324,7 +324,7 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Level must be lower or equal than 0");
                 }
 
-                command = _commnonSender.PrepareCommand($"mic_attenuation {SeatNo} {Level}");
+                command = _commnonSender.PrepareCommand($"mic_level {SeatNo} {Level}");
 
                 byte[] commandBytes = _commnonSender.GetCommandBytes(command);
 

@@ -24,7 +24,7 @@ class MessageReceived
         get
         {
             // Only the first word names the type; a single-word message is looked up as a whole.
-            // An unmatched word returns the enum default, not necessarily unknow.
+            // An unmatched word gives unknow.
             if (Message.Any(char.IsWhiteSpace))
             {
                 var temp = Message;
@@ -37,7 +37,7 @@ class MessageReceived
 
                 return Enum.GetValues(typeof(MessageType))
                     .Cast<MessageType>()
-                    .FirstOrDefault(x => x.ToDescriptionString().Equals(temp, StringComparison.OrdinalIgnoreCase));
+                    .FirstOrDefault(x => x.ToDescriptionString().Equals(temp, StringComparison.OrdinalIgnoreCase), MessageType.unknow);
             }
 
             return Message.ToEnum(MessageType.unknow);
