@@ -394,9 +394,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     {
         if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
-        // The sender method name is spelled differently from this method and must be kept as it
-        // stands.
-        await _client.SendAsync(_audioSender.IndividualMircrophoneAttenuation(SeatNo, Attenuation));
+        await _client.SendAsync(_audioSender.IndividualMicrophoneAttenuation(SeatNo, Attenuation));
     }
 
     public Task IndividualSpeakerLevel(int SeatNo, int Level)

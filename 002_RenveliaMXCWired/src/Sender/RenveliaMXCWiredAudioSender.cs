@@ -15,15 +15,15 @@ namespace Renvelia.MXC.Wired.Sender
     {
         private readonly ILogger<RenveliaMXCWiredAudioSender> _logger;
 
-        private readonly IRenveliaMXCWiredCommonSender _commnonSender;
+        private readonly IRenveliaMXCWiredCommonSender _commonSender;
         private readonly Settings _settings;
 
-        public RenveliaMXCWiredAudioSender(ILogger<RenveliaMXCWiredAudioSender> logger, IRenveliaMXCWiredCommonSender commnonSender
+        public RenveliaMXCWiredAudioSender(ILogger<RenveliaMXCWiredAudioSender> logger, IRenveliaMXCWiredCommonSender commonSender
             , Settings settings)
         {
             _logger = logger;
 
-            _commnonSender = commnonSender;
+            _commonSender = commonSender;
             _settings = settings;
         }
 
@@ -34,16 +34,15 @@ namespace Renvelia.MXC.Wired.Sender
         {
             try
             {
-                string command = string.Empty;
-                command = _commnonSender.PrepareCommand("audio_status");
+                string command = _commonSender.PrepareCommand("audio_status");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
                     // Logging runs only when Settings.Debug is on, so the hex dump is not built
                     // otherwise.
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualSpeakerAttenuation(int SeatNo, int Attenuation), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualSpeakerAttenuation(int SeatNo, int Attenuation), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;
@@ -80,13 +79,13 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Attenuation must be lower or equal than 7");
                 }
 
-                command = _commnonSender.PrepareCommand($"mic_speaker_attenuation {SeatNo} {Attenuation}");
+                command = _commonSender.PrepareCommand($"mic_speaker_attenuation {SeatNo} {Attenuation}");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualSpeakerAttenuation(int SeatNo, int Attenuation), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualSpeakerAttenuation(int SeatNo, int Attenuation), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;
@@ -126,13 +125,13 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Gain must be lower or equal than 10");
                 }
 
-                command = _commnonSender.PrepareCommand($"{command} {Gain}");
+                command = _commonSender.PrepareCommand($"{command} {Gain}");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LineInputGain(LineInput Line, int Gain), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LineInputGain(LineInput Line, int Gain), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;
@@ -170,13 +169,13 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Level must be lower or equal than 0");
                 }
 
-                command = _commnonSender.PrepareCommand($"{command} {Level}");
+                command = _commonSender.PrepareCommand($"{command} {Level}");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LineInputLevel(LineInput Line, int Level), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LineInputLevel(LineInput Line, int Level), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;
@@ -210,13 +209,13 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Level must be lower or equal than 0");
                 }
 
-                command = _commnonSender.PrepareCommand($"line_output_volume {ralreRo.Helper.Global.Converters.ToDescriptionString(Line)} {Level}");
+                command = _commonSender.PrepareCommand($"line_output_volume {Line.ToDescriptionString()} {Level}");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LineInputLevel(LineInput Line, int Level), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LineInputLevel(LineInput Line, int Level), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;
@@ -247,13 +246,13 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Volume must be lower or equal than 0");
                 }
 
-                string command = _commnonSender.PrepareCommand($"loudspeaker_volume {Volume}");
+                string command = _commonSender.PrepareCommand($"loudspeaker_volume {Volume}");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LoudSpeakerVolume(int Volume), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->LoudSpeakerVolume(int Volume), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;
@@ -270,7 +269,7 @@ namespace Renvelia.MXC.Wired.Sender
         /// Attenuation is accepted in 0..7, the same range as speaker attenuation. For example, (4,
         /// 7) gives "mic_attenuation 4 7".
         /// </summary>
-        public byte[] IndividualMircrophoneAttenuation(int SeatNo, int Attenuation)
+        public byte[] IndividualMicrophoneAttenuation(int SeatNo, int Attenuation)
         {
             try
             {
@@ -286,20 +285,20 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Attenuation must be lower or equal than 7");
                 }
 
-                command = _commnonSender.PrepareCommand($"mic_attenuation {SeatNo} {Attenuation}");
+                command = _commonSender.PrepareCommand($"mic_attenuation {SeatNo} {Attenuation}");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualMircophoneAttenuation(int SeatNo, int Attenuation), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualMicrophoneAttenuation(int SeatNo, int Attenuation), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;
             }
             catch (Exception exc)
             {
-                _logger.LogError(exc, "RenveliaMXCWiredAudioSender->IndividualMircophoneAttenuation(int SeatNo, int Attenuation)");
+                _logger.LogError(exc, "RenveliaMXCWiredAudioSender->IndividualMicrophoneAttenuation(int SeatNo, int Attenuation)");
 
                 return new byte[0];
             }
@@ -324,13 +323,13 @@ namespace Renvelia.MXC.Wired.Sender
                     throw new ArgumentOutOfRangeException("The value of Level must be lower or equal than 0");
                 }
 
-                command = _commnonSender.PrepareCommand($"mic_level {SeatNo} {Level}");
+                command = _commonSender.PrepareCommand($"mic_level {SeatNo} {Level}");
 
-                byte[] commandBytes = _commnonSender.GetCommandBytes(command);
+                byte[] commandBytes = _commonSender.GetCommandBytes(command);
 
                 if (_settings.Debug)
                 {
-                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualMicrophoneLevel(int SeatNo, int Level), prepared command: " + _commnonSender.GetCommandLogEntry(command, commandBytes));
+                    _logger.LogInformation("RenveliaMXCWiredAudioSender->IndividualMicrophoneLevel(int SeatNo, int Level), prepared command: " + _commonSender.GetCommandLogEntry(command, commandBytes));
                 }
 
                 return commandBytes;

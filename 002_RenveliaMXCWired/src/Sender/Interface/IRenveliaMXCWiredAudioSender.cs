@@ -12,7 +12,7 @@ internal interface IRenveliaMXCWiredAudioSender
 	byte[] LineInputGain(LineInput Line, int Gain);
 	byte[] LineOutputVolume(LineOutput Line, int Level);
 	byte[] IndividualSpeakerAttenuation(int SeatNo, int Attenuation);
-	byte[] IndividualMircrophoneAttenuation(int SeatNo, int Attenuation);
+	byte[] IndividualMicrophoneAttenuation(int SeatNo, int Attenuation);
 	byte[] IndividualMicrophoneLevel(int SeatNo, int Level);
 	byte[] AudioStatus();
 }
