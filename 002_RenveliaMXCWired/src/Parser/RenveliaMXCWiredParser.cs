@@ -33,7 +33,7 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
         // never dereferences null.
         private set => _events = value ?? new RenveliaMXCWiredParserEvents();
     }
-    public RenveliaMXCWiredParserEvents _events = new();
+    private RenveliaMXCWiredParserEvents _events = new();
 
     public RenveliaMXCWiredParser(ILogger<RenveliaMXCWiredParser> logger, Settings settings)
     {
@@ -50,28 +50,28 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
     {
         List<ArraySegment<byte>> list = new();
 
-        int startPos = 0, count2 = 0;
+        int startPos = 0, matchedCount = 0;
 
         for (int i = 0; i < arr.Length; i++)
         {
             // A partial delimiter match broken by another byte restarts the match count, but the
             // same byte is then rechecked below as a possible first delimiter byte.
-            if (arr[i] != delimiter[count2])
+            if (arr[i] != delimiter[matchedCount])
             {
-                if (count2 == 0)
+                if (matchedCount == 0)
                 {
                     continue;
                 }
 
-                count2 = 0;
+                matchedCount = 0;
             }
 
-            if (arr[i] == delimiter[count2])
+            if (arr[i] == delimiter[matchedCount])
             {
-                count2++;
+                matchedCount++;
             }
 
-            if (count2 == delimiter.Length)
+            if (matchedCount == delimiter.Length)
             {
                 // Segment length excludes the delimiter: with startPos 0 and the LF at index 3, 3
                 // + 1 - 0 - 2 gives 2 bytes.
@@ -86,7 +86,7 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
                 // Segments point into arr without copying, so arr must stay unchanged while the
                 // segments are used.
                 startPos = i + 1;
-                count2 = 0;
+                matchedCount = 0;
             }
         }
 
@@ -343,44 +343,45 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
 
                 case MessageType.sign_seat:
                     {
-                        var text = received.StringArray[1];
-                        var fonttype = string.Empty;
-                        var fontcolor = string.Empty;
+                        var serialNumber = received.StringArray[1];
+                        var primarySeat = string.Empty;
+                        var secondarySeat = string.Empty;
 
-                        // Font type and font colour are optional trailing fields; missing ones
-                        // stay empty. Text containing spaces is cut at the first space because
-                        // fields are split on single spaces.
+                        // The primary and secondary seats are optional trailing fields; missing
+                        // ones stay empty.
                         if (received.StringArray.Length == 4)
                         {
-                            fonttype = received.StringArray[2];
-                            fontcolor = received.StringArray[3];
+                            primarySeat = received.StringArray[2];
+                            secondarySeat = received.StringArray[3];
                         }
                         else if (received.StringArray.Length == 3)
                         {
-                            fonttype = received.StringArray[2];
+                            primarySeat = received.StringArray[2];
                         }
 
-                        Events.Namesign.HandlerSignSeat(this, new SignSeatArgs(text, fonttype, fontcolor));
+                        Events.Namesign.HandlerSignSeat(this, new SignSeatArgs(serialNumber, primarySeat, secondarySeat));
                     }
                     break;
 
                 case MessageType.sign_text:
                     {
-                        var text = received.StringArray[1];
-                        var fonttype = string.Empty;
-                        var fontcolor = string.Empty;
+                        var serialNumber = received.StringArray[1];
+                        var firstLine = string.Empty;
+                        var secondLine = string.Empty;
 
+                        // A line that holds spaces is cut at the first space, because fields are
+                        // split on single spaces.
                         if (received.StringArray.Length == 4)
                         {
-                            fonttype = received.StringArray[2];
-                            fontcolor = received.StringArray[3];
+                            firstLine = received.StringArray[2];
+                            secondLine = received.StringArray[3];
                         }
                         else if (received.StringArray.Length == 3)
                         {
-                            fonttype = received.StringArray[2];
+                            firstLine = received.StringArray[2];
                         }
 
-                        Events.Namesign.HandlerSignText(this, new SignTextArgs(text, fonttype, fontcolor));
+                        Events.Namesign.HandlerSignText(this, new SignTextArgs(serialNumber, firstLine, secondLine));
                     }
                     break;
 

@@ -10,7 +10,7 @@ namespace Renvelia.MXC.Wired.Parser.Models;
 /// </summary>
 class MessageReceived
 {
-    #region Propeties
+    #region Properties
 
     public ArraySegment<byte> Data { get; set; }
     public string Message => new(Encoding.Default.GetString(Data));
