@@ -172,7 +172,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     /// </summary>
     private void StatisticsTimer_Elapsed(object? sender, ElapsedEventArgs e)
     {
-        var StatisticsData = new StatisticsData()
+        var statisticsData = new StatisticsData()
         {
             ReceivedBytes = _client!.Statistics.ReceivedBytes,
             SentBytes = _client!.Statistics.SentBytes,
@@ -180,7 +180,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
             UpTime = _client!.Statistics.UpTime
         };
 
-        Events.Debug.HandlerStatisticsData(this, new StatisticsDataArgs(StatisticsData));
+        Events.Debug.HandlerStatisticsData(this, new StatisticsDataArgs(statisticsData));
     }
     private void ParametrizeConnection()
     {
@@ -453,9 +453,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     private void Microphone_ReplyNfcOn(object sender, ReplyNfcOnArgs e)
     {
-        // Reads the backing field directly. This is equivalent to Events, since the getter returns
-        // the same field.
-        _events.Modules.Microphone.HandlerReplyNfcOn(this, e);
+        Events.Modules.Microphone.HandlerReplyNfcOn(this, e);
     }
 
     private void Microphone_SpeakMode(object sender, SpeakModeArgs e)
@@ -551,18 +549,14 @@ class RenveliaMXCWired : IRenveliaMXCWired,
     {
         if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
-        // The message is built before sending, so an encoding error from the sender surfaces
-        // before anything reaches the socket.
-        var Message = _microphoneSender.MicrophoneOn(SeatNo);
-        await _client.SendAsync(Message);
+        await _client.SendAsync(_microphoneSender.MicrophoneOn(SeatNo));
     }
 
     public async Task MicrophoneOff(int SeatNo)
     {
         if (!_client!.IsConnected)
             throw new NoConnectionException("Try to send to disconnected partner");
-        var Message = _microphoneSender.MicrophoneOff(SeatNo);
-        await _client.SendAsync(Message);
+        await _client.SendAsync(_microphoneSender.MicrophoneOff(SeatNo));
     }
 
     public async Task AllOff()
@@ -803,7 +797,7 @@ class RenveliaMXCWired : IRenveliaMXCWired,
 
     private void Speech_SpeechTimeAlarm(object sender, SpeechTimeAlarmArgs e)
     {
-        this.Events.Modules.Speech.HandlerSpeechTimeAlarm(this, e);
+        Events.Modules.Speech.HandlerSpeechTimeAlarm(this, e);
     }
 
     private void Error_CommandError(object sender, CommandErrorArgs e)
