@@ -189,14 +189,14 @@ namespace ralreRo.Rest.Client
                 // Here the HTTP status is not checked. Only a body starting with "error" is
                 // rejected, and any other non-numeric body fails in Convert.
                 using var response = await httpclient.PostAsync(ralreRoApiEndpoint.GetRid, payload);
-                var kid = await response.Content.ReadAsStringAsync();
+                var rid = await response.Content.ReadAsStringAsync();
 
-                if (kid.StartsWith("error", StringComparison.OrdinalIgnoreCase))
+                if (rid.StartsWith("error", StringComparison.OrdinalIgnoreCase))
                 {
-                    throw new Exception($"Request {ralreRoApiEndpoint.GetRid} failed. Response: {kid}");
+                    throw new Exception($"Request {ralreRoApiEndpoint.GetRid} failed. Response: {rid}");
                 }
 
-                return Convert.ToInt32(kid);
+                return Convert.ToInt32(rid);
             }
             catch (Exception ex)
             {
@@ -403,8 +403,7 @@ namespace ralreRo.Rest.Client
             try
             {
                 using var httpclient = await GetClient();
-                // Sets a fixed three-second limit, the same value as ClientTimeout.
-                httpclient.Timeout = TimeSpan.FromSeconds(3);
+                httpclient.Timeout = TimeSpan.FromMilliseconds(ClientTimeout);
                 var payload = new FormUrlEncodedContent(new[]
                  {
                     new KeyValuePair<string, string>("id", _kid),
