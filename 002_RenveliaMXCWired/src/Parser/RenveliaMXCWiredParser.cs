@@ -112,7 +112,7 @@ sealed class RenveliaMXCWiredParser : IRenveliaMXCWiredParser
             // costly on a busy stream.
             if (_logger is not null && _settings.Debug)
             {
-                _logger?.LogTrace(
+                _logger.LogTrace(
                     $"App <- Device Bytes: {BitConverter.ToString(received.Data.ToArray()).Replace("-", " 0x")}, Message: {received.Message}, Type: {received.Type}");
             }
 

@@ -13,7 +13,7 @@ class MessageReceived
     #region Properties
 
     public ArraySegment<byte> Data { get; set; }
-    public string Message => new(Encoding.Default.GetString(Data));
+    public string Message => Encoding.Default.GetString(Data);
     /// <summary>
     /// Strips every occurrence of the type word, not only the leading one, and removes all
     /// backslashes before trimming.
@@ -27,17 +27,17 @@ class MessageReceived
             // An unmatched word gives unknow.
             if (Message.Any(char.IsWhiteSpace))
             {
-                var temp = Message;
+                var typeWord = Message;
                 var endTypeIndex = Message.IndexOf(" ");
                 if (endTypeIndex > 0)
                 {
-                    temp = Message[..endTypeIndex];
+                    typeWord = Message[..endTypeIndex];
                 }
-                temp = temp.Trim();
+                typeWord = typeWord.Trim();
 
                 return Enum.GetValues(typeof(MessageType))
                     .Cast<MessageType>()
-                    .FirstOrDefault(x => x.ToDescriptionString().Equals(temp, StringComparison.OrdinalIgnoreCase), MessageType.unknow);
+                    .FirstOrDefault(x => x.ToDescriptionString().Equals(typeWord, StringComparison.OrdinalIgnoreCase), MessageType.unknow);
             }
 
             return Message.ToEnum(MessageType.unknow);
